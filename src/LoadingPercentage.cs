@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Has no members.
+/// </summary>
+public class LoadingPercentage : MonoBehaviour { 
+
+    
+
+
+
+
+}
