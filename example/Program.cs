@@ -4,36 +4,14 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using static Scenes;
 
-T Make<T>(string name, Transform parent = null) where T : Component, new()
-{
-    T component = new GameObject(name).AddComponent<T>();
-    component.transform.parent = parent;
-    return component;
-}
 void Frames(int count) { for (int i = 0; i < count; i++) Engine.Frame(0.02f); }
 
 // Scene 0: the main menu.
 Make<AdMander>("AdMander");
-MenuManger menu = Make<MenuManger>("MenuManager");
-menu.CurrentMenu = Make<Menu1>("MainMenu");
-menu.StoreMenu = Make<Menu1>("StoreMenu");
-menu.loading = Make<Menu1>("LoadingMenu");
-menu.StoreMenu.gameObject.SetActive(false);
-menu.loading.gameObject.SetActive(false);
-menu.ModelTExture = new[] { new Texture { name = "Skin0" }, new Texture { name = "Skin1" }, new Texture { name = "Skin2" } };
-menu.Modelworth = new[] { 0, 1000, 3000 };
-PlayerPrefs.SetInt("Skin0", 1);
-menu.temp = new Material();
-menu.Palyermaterial = new Material { mainTexture = menu.ModelTExture[0] };
-menu.GraphicArray = Enumerable.Range(0, 3).Select(i => new GameObject("Level" + i + "Preview")).ToArray();
-menu.LockImage = new GameObject("LockImage");
-menu.AcceptBtn = new GameObject("PlayButton");
-menu.LockGun = new GameObject("SkinLock");
-menu.AcceptGun = new GameObject("SkinAccept");
-menu.WorthText = Make<Text>("WorthText");
-menu.sound = Make<Text>("SoundText");
-Frames(3);
+MenuManger menu = MainMenu();
+Frames(2);
 Console.WriteLine($"Menu shown: {menu.CurrentMenu.name}; Level0 = {PlayerPrefs.GetInt("Level0")}, Level1 = {PlayerPrefs.GetInt("Level1")}");
 
 menu.Next_Model();

@@ -55,7 +55,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
         public bool activeSelf { get; private set; } = true;
         internal bool active => activeSelf && (transform.parent == null || transform.parent.gameObject.active);
