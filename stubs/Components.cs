@@ -16,11 +16,7 @@ namespace UnityEngine
         public Material[] sharedMaterials { get; set; } = new Material[0];
 
         // The first of sharedMaterials.
-        public Material sharedMaterial
-        {
-            get => sharedMaterials.Length > 0 ? sharedMaterials[0] : null;
-            set => sharedMaterials = new[] { value };
-        }
+        public Material sharedMaterial => sharedMaterials.Length > 0 ? sharedMaterials[0] : null;
     }
 
     public class SpriteRenderer : Renderer
