@@ -16,6 +16,7 @@ public class AdMander : MonoBehaviour {
         }
         else{
             Destroy(this.gameObject);
+            return;
         }
 
        

@@ -233,7 +233,7 @@ public class JobTests
         first.GameEnd();
         first.GameQuit();
         first.AddItems();
-        Assert.Equal(new[] { "KaiPing", "KaiPing", "ChaPing", "MoreGame", "GamePause", "GameEnd", "GameQuit", "AddItems" }, AndroidJavaObject.Calls);
+        Assert.Equal(new[] { "KaiPing", "ChaPing", "MoreGame", "GamePause", "GameEnd", "GameQuit", "AddItems" }, AndroidJavaObject.Calls);
     }
 
     // A level as its scene holds it: a pause menu shown first, the gameplay and loading menus.
