@@ -23,9 +23,9 @@ public class CounteScript : MonoBehaviour
 	public void Counter()
 	{
 		cropsCount++;
-		var tt = cropsCount / maxcount;
-		Result.fillAmount = tt;
-		var progress = tt * 100;
+		var fraction = cropsCount / maxcount;
+		Result.fillAmount = fraction;
+		var progress = fraction * 100;
 		Progress.text = progress.ToString("0") + "%";
 
 		// With 40 crops the 40th cut gives 40/40 = 1.0, so progress reaches exactly 100 and the
