@@ -261,8 +261,7 @@ public class MenuManger : MonoBehaviour
 	public void UnLockLevelCallBack()
 	{
 		// Unlocks whichever level is currently selected when the callback arrives.
-		int a = PlayerPrefs.GetInt("MissionSelected");
-		PlayerPrefs.SetInt("Level" + a, 1);
+		PlayerPrefs.SetInt("Level" + PlayerPrefs.GetInt("MissionSelected"), 1);
 		AcceptBtn.SetActive(true);
 		LockImage.SetActive(false);
 	}
