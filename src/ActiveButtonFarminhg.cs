@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// level once the count reaches timelimit.
 /// </summary>
 public class ActiveButtonFarminhg : MonoBehaviour {
-    private float progress1;
+    private float progress;
     public Text PROGRESSText;
   
     private float takenSpeed;
@@ -40,8 +40,8 @@ public class ActiveButtonFarminhg : MonoBehaviour {
         // Bar and text use a fixed 60 s scale, separate from timelimit. For example, 30 s gives
         // 0.5 fill and "50%".
         Progressbar.fillAmount = Timecounter/60;
-        progress1 = (Timecounter/60 )* 100;
-        PROGRESSText.text = (progress1.ToString("0") + "%");
+        progress = (Timecounter/60 )* 100;
+        PROGRESSText.text = progress.ToString("0") + "%";
 
         if (Timecounter >= timelimit)
         {
