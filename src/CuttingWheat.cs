@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class CuttingWheat : MonoBehaviour
 {
-	Vector3 tempos;
-	Vector2 tempsize;
+	Vector3 cropPosition;
+	Vector2 cropSize;
 	void Start()
 	{
-		tempos = transform.position;
-		tempsize = GetComponent<SpriteRenderer>().size;
+		cropPosition = transform.position;
+		cropSize = GetComponent<SpriteRenderer>().size;
 	}
 
 	public void OnTriggerEnter(Collider other)
@@ -18,10 +18,10 @@ public class CuttingWheat : MonoBehaviour
 		if (other.gameObject.tag == "PlayerWheatCutting")
 		{
 			// The crop is lowered by 1.05 and its sprite height set to 1.38 to show stubble.
-			tempos.y -= 1.05f;
-			transform.position = tempos;
-			tempsize.y = 1.38f;
-			GetComponent<SpriteRenderer>().size = (tempsize);
+			cropPosition.y -= 1.05f;
+			transform.position = cropPosition;
+			cropSize.y = 1.38f;
+			GetComponent<SpriteRenderer>().size = cropSize;
 			// Removing the collider means a crop can be counted only once.
 			Destroy(gameObject.GetComponent<Collider>());
 			transform.parent.GetComponent<CounteScript>().Counter();
