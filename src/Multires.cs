@@ -13,15 +13,13 @@ public class Multires : MonoBehaviour
         float screenWidth = Screen.width;
         float screenHeight = Screen.height;
         Screen.orientation = ScreenOrientation.LandscapeLeft;
-        render = gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>() as SpriteRenderer;
+        render = gameObject.GetComponent<SpriteRenderer>();
 
         float scalex = transform.localScale.x;
-        float scaley = transform.localScale.y;
 
         // Width is scaled by the screen aspect relative to 800x480. On 1920x1080 the factor is
         // 480/800 * 1920/1080 ≈ 1.067.
         float scale_x = scalex * y / x * screenWidth / screenHeight;
-        float scale_y = scaley * x / y * screenWidth / screenHeight;
             transform.localScale = new Vector3(scale_x, transform.localScale.y, transform.localScale.z);
 
         // Position x gets the same factor, so spacing matches the stretched width.
