@@ -18,7 +18,7 @@ public class MakeAJoint : MonoBehaviour {
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().name == "Tractor Joint")
+        if (other.name == "Tractor Joint")
         {
 
             // Child indices select each tool prefab's spinning parts, so reordering prefab
@@ -49,11 +49,11 @@ public class MakeAJoint : MonoBehaviour {
             }
             // Counts hitches. A missing key reads as 0, so the first hitch stores 1.
             PlayerPrefs.SetInt("NextTarget", PlayerPrefs.GetInt("NextTarget") + 1);
-            gameObject.transform.parent.transform.parent = other.GetComponent<Collider>().transform.parent;
-            gameObject.transform.parent.transform.rotation = other.GetComponent<Collider>().transform.rotation;
+            gameObject.transform.parent.parent = other.transform.parent;
+            gameObject.transform.parent.rotation = other.transform.rotation;
             // Zeroing local x centres the tool behind the joint's parent while keeping its height
             // and trailing distance.
-            gameObject.transform.parent.transform.localPosition = new Vector3(0f, gameObject.transform.parent.transform.localPosition.y, gameObject.transform.parent.transform.localPosition.z);
+            gameObject.transform.parent.localPosition = new Vector3(0f, gameObject.transform.parent.localPosition.y, gameObject.transform.parent.localPosition.z);
             // Disabling both triggers stops the same pair from hitching again.
             other.gameObject.SetActive(false);
             gameObject.SetActive(false);
