@@ -34,7 +34,7 @@ public class WheelRotation : MonoBehaviour {
         // -0.7 and 0, match no branch, so wheels and flags keep their last state.
         if ((Joystick.m_VerticalVirtualAxis.GetValue < 0.85f  && Joystick.m_VerticalVirtualAxis.GetValue > 0) || (Joystick.m_HorizontalVirtualAxis.GetValue < 0.7f && Joystick.m_HorizontalVirtualAxis.GetValue > 0))
         {
-            rotationX = (transform.root).gameObject.GetComponent<Rigidbody>().velocity.magnitude;
+            rotationX = transform.root.gameObject.GetComponent<Rigidbody>().velocity.magnitude;
             // The lerp factor is the frame time, so at 0.02 s each step closes 2% of the gap to
             // the current speed.
             lerpRotation = Mathf.Lerp(lerpRotation, rotationX, Time.smoothDeltaTime);
@@ -53,9 +53,9 @@ public class WheelRotation : MonoBehaviour {
                 oneTimeSlow = false;
             }
         }
-        else if (UnityStandardAssets.CrossPlatformInput.Joystick.m_VerticalVirtualAxis.GetValue >= 0.85f || UnityStandardAssets.CrossPlatformInput.Joystick.m_HorizontalVirtualAxis.GetValue >= 0.7f || UnityStandardAssets.CrossPlatformInput.Joystick.m_HorizontalVirtualAxis.GetValue <= -0.7f)
+        else if (Joystick.m_VerticalVirtualAxis.GetValue >= 0.85f || Joystick.m_HorizontalVirtualAxis.GetValue >= 0.7f || Joystick.m_HorizontalVirtualAxis.GetValue <= -0.7f)
         {
-            rotationX = (transform.root).gameObject.GetComponent<Rigidbody>().velocity.magnitude;
+            rotationX = transform.root.gameObject.GetComponent<Rigidbody>().velocity.magnitude;
             lerpRotation = Mathf.Lerp(lerpRotation, rotationX, Time.smoothDeltaTime);
             if (oneTimeSlow) { anim.SetLayerWeight(1, 1);
                                 oneTimeFast = true;
@@ -68,12 +68,12 @@ public class WheelRotation : MonoBehaviour {
             WheelFLTransform.Rotate(lerpRotation * 100 * Time.deltaTime, 0f, 0f);
             WheelFRTransform.Rotate(lerpRotation * 100 * Time.deltaTime, 0f, 0f);
         }
-        else if (UnityStandardAssets.CrossPlatformInput.Joystick.m_VerticalVirtualAxis.GetValue == 0  && UnityStandardAssets.CrossPlatformInput.Joystick.m_HorizontalVirtualAxis.GetValue == 0)
+        else if (Joystick.m_VerticalVirtualAxis.GetValue == 0  && Joystick.m_HorizontalVirtualAxis.GetValue == 0)
         {
             
            
             anim.SetLayerWeight(1, 0);
-            rotationX = (transform.root).gameObject.GetComponent<Rigidbody>().velocity.magnitude;
+            rotationX = transform.root.gameObject.GetComponent<Rigidbody>().velocity.magnitude;
             gameObject.GetComponent<AudioSource>().Stop();
             lerpRotation = 0;
 
