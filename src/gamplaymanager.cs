@@ -149,7 +149,7 @@ public class gamplaymanager : MonoBehaviour
 	}
 	void loadlevel()
 	{
-		Application.LoadLevel((Application.loadedLevel));
+		Application.LoadLevel(Application.loadedLevel);
 	}
 
 	void loadnextlevel()
